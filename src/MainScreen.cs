@@ -50,6 +50,12 @@ namespace ITDB
         public static int nor = 1;
         public static int block_file = 0;
         public static int timer_interval = 0;
+        /// <summary>
+        /// The graph slot of the last query learned live. Incremented before learn is called, so
+        /// the first query learned goes to slot 2; it carries across polls and stays at the last
+        /// slot once the graph is full.
+        /// </summary>
+        public static int indx = 1;
 
         /// <summary>
         /// Sized in button1_Click to the number of users. detect writes into it by user index, so
@@ -170,11 +176,11 @@ namespace ITDB
         } //'Connect to Database'
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            toolStripMenuItem1_Click_1(sender, e);
         }
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            toolStripMenuItem1_Click_1(sender, e);
         }
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -283,8 +289,10 @@ namespace ITDB
                         int i = 0, flag = 1;
                         char[] splitchars = { ' ' };
                         // Slots 1 to 19 are checked. Slot 0 is never filled by the loop above.
+                        // Each one is compared from the line's first token on.
                         for (int current = 1; current < 20; current++)
                         {
+                            i = 0;
                             MessageBox.Show("The Fingerprint of the current query is " + fingerprint_dts[current]);
                             foreach (String word in current_access.Split(splitchars))
                             {
@@ -367,12 +375,9 @@ namespace ITDB
                                 }
                             }
                         }
-                        // Processing stops after the first log line that held an unmatched
-                        // fingerprint.
-                        if (flag == 0)
-                        {
-                            break;
-                        }
+                        // The first log line lists the learned fingerprints, so each drawn one is
+                        // judged once, against that line alone.
+                        break;
                     }
 
                     sr.Close();
@@ -470,7 +475,7 @@ namespace ITDB
             for (int i = 0; i < ConnectForm.no_of_users; i++)
             {
                 // A user with no chosen level gets "High".
-                if((arrcomboBox[i].SelectedText.ToString() != "") && (arrcomboBox[i].SelectedText.ToString() != null))
+                if(arrcomboBox[i].SelectedItem != null)
                     ConnectForm.sec_level[i] = arrcomboBox[i].SelectedItem.ToString();
                 else
                     ConnectForm.sec_level[i] = "High";
@@ -492,10 +497,6 @@ namespace ITDB
             // fingerprint "command_type,relations,attributes,conditions" and passes it to the
             // handler for the current mode.
             string ct;
-            String[] words = new String[100];
-            // The word buffer and its index are shared by all rows of one poll and are not reset
-            // per row.
-            int j = 0;
             // Used when no data source was entered on the connect form.
             if (ConnectForm.connstr.Equals(""))
             {
@@ -512,15 +513,16 @@ namespace ITDB
             OracleCommand cmd = new OracleCommand(sql, con);
             cmd.CommandType = CommandType.Text;
             OracleDataReader dr = cmd.ExecuteReader();
-            // Incremented before learn is called, so the first query learned in a poll goes to
-            // graph slot 2.
-            int indx = 1;
             while (dr.Read())
             {
+                // Each row's words are split into a buffer of their own.
+                String[] words = new String[100];
+                int j = 0;
                 noa = 1;
                 noc = 0;
                 nor = 1;
                 table_names = "";
+                table_count = 0;
                 string sec_level = "";
                 querytext = dr.GetString(1);
                 user_current = dr.GetString(2);
@@ -537,8 +539,8 @@ namespace ITDB
 
                 // The text is compared without regard to case. A query that keeps running across
                 // polls is fingerprinted only once, and only while it differs from the last one
-                // seen.
-                if(String.Compare(querytext,prev_query,true) != 0)
+                // seen. The monitor's own polling statement is never fingerprinted.
+                if(String.Compare(querytext,prev_query,true) != 0 && String.Compare(querytext,sql,true) != 0)
                 {
                     MessageBox.Show(" The executing query is " + querytext, "Are you Happy", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     ct = dr.GetOracleValue(0).ToString();
@@ -586,7 +588,7 @@ namespace ITDB
                         {
                             for (int k = t + 1; k < 100; k++)
                             {
-                                if (String.Compare(words[k], "Where", true) == 0)
+                                if (String.Compare(words[k], "Where", true) == 0 || words[k] == null)
                                 {
                                     break;
                                 }
@@ -596,9 +598,8 @@ namespace ITDB
                                 }
                                 else if (String.Compare(words[k], " ", true) != 0)
                                 {
-                                    // Each token between FROM and WHERE that is not a standalone
-                                    // comma counts as a table name. The count is not reset between
-                                    // queries.
+                                    // Each token between FROM and WHERE (or the end of the query)
+                                    // that is not a standalone comma counts as a table name.
                                     table_names += words[k];
                                     table_names += ",";
                                     table_count++;
@@ -631,7 +632,8 @@ namespace ITDB
                     }
 
                     string temp = ct + "," + nor + "," + noa + "," + noc;
-                    indx++;
+                    if (indx < max - 1)
+                        indx++;
 
                     if (selected_mode == "Learning")
                     {
@@ -742,15 +744,16 @@ namespace ITDB
                             {
                                 flag = 1;
                                 MessageBox.Show("Fingerprint found in user access graph " + temp, "Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                break;
+                                sr.Close();
+                                return;
                             }
                             ++i;
                             flag = 0;
                         }
                     }
-                    // Each log line is judged on its own. The first line with no match starts the
-                    // classification path, even if a later line would have matched.
-                    if (flag == 0)
+                    // A match on any line has returned above, so the classification path starts
+                    // only after the last line, when no line held the fingerprint.
+                    if (flag == 0 && sr.EndOfStream)
                     {
                         newfingerprint = temp;
                         int x = 0;
@@ -887,6 +890,7 @@ namespace ITDB
                                                 MessageBox.Show("Fingerprint has been classified as intrusion", "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
                                         }
+                                        lock_tables(tablenames);
                                         block_file++;
                                         // Leaves the log-line loop so a rejected fingerprint is
                                         // recorded only once per call.
@@ -950,13 +954,13 @@ namespace ITDB
 
         public void add_graph(string user_current, string temp)
         {
-            // Nothing is written if the user has no log file. The fingerprint is appended without
-            // a separator or line break, so it joins the last line as written.
+            // Nothing is written if the user has no log file. The fingerprint is appended on a
+            // line of its own, where detect finds it.
             string loc = user_current + "_log.txt";
             if (File.Exists(loc))
             {
                 StreamWriter sw = File.AppendText(loc);
-                sw.Write(temp);
+                sw.WriteLine(temp);
                 sw.Close();
             }
         }
