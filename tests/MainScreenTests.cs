@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ITDB;
 using Xunit;
@@ -13,25 +14,31 @@ namespace ITDB.Tests
         public void Start_shows_menus_X_hides_to_tray_and_Exit_ends_the_run()
         {
             MainScreen main = new MainScreen();
-            bool checkedWindow = false;
+            string seen = null;
+            bool exitFailed = false;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                timer.Stop();
-                Assert.Equal("DIDAR Pre Release", main.Text);
-                Assert.True(main.connectToolStripMenuItem.Enabled && main.helpToolStripMenuItem.Enabled);
-                Assert.False(main.viewToolStripMenuItem.Enabled || main.transarctionSimulatorToolStripMenuItem.Enabled);
+                if (seen != null)
+                {
+                    // Exit did not end the run: end it here so the test fails instead of hanging.
+                    exitFailed = true;
+                    main.GetType().GetMethod("toolStripMenuItem1_Click_1", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
+                    return;
+                }
+                seen = main.Text + " " + main.connectToolStripMenuItem.Enabled + main.helpToolStripMenuItem.Enabled
+                    + main.viewToolStripMenuItem.Enabled + main.transarctionSimulatorToolStripMenuItem.Enabled;
                 main.Close();
-                Assert.False(main.Visible || main.IsDisposed);
+                seen += " " + main.Visible + main.IsDisposed;
                 main.showToolStripMenuItem.PerformClick();
-                Assert.True(main.Visible);
-                checkedWindow = true;
+                seen += " " + main.Visible;
                 main.exitToolStripMenuItem.PerformClick();
             };
             timer.Start();
             Application.Run(main);
             timer.Dispose();
-            Assert.True(checkedWindow && main.IsDisposed);
+            Assert.Equal("DIDAR Pre Release TrueTrueFalseFalse FalseFalse True", seen);
+            Assert.True(main.IsDisposed && !exitFailed);
         }
     }
 
