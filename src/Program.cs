@@ -8,7 +8,11 @@ namespace ITDB
         [STAThread]
         static void Main()
         {
-            Application.Run(new MainScreen());
+            MainScreen main = new MainScreen();
+            Application.Run(main);
+            // Mono's NotifyIcon does not join the form's components, so closing the form leaves
+            // the tray icon undisposed, and its finalizer fails or hangs as the process ends.
+            main.notifyIcon.Dispose();
         }
     }
 }

@@ -37,6 +37,7 @@ namespace ITDB.Tests
             timer.Start();
             Application.Run(main);
             timer.Dispose();
+            main.notifyIcon.Dispose();
             Assert.Equal("DIDAR Pre Release TrueTrueFalseFalse FalseFalse True", seen);
             Assert.True(main.IsDisposed && !exitFailed);
         }

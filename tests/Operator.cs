@@ -65,6 +65,8 @@ namespace ITDB.Tests
             main.timer2.Enabled = false;
             Call(main, "toolStripMenuItem1_Click_1");
             main.Dispose();
+            // As in Program.Main: Mono leaves the tray icon out of the form's components.
+            main.notifyIcon.Dispose();
         }
 
         protected static object Call(object target, string method, params object[] args)
