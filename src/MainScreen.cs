@@ -24,6 +24,12 @@ namespace ITDB
         public static string[] fingerprint_d;
         public static string[] fingerprint_l;
         public string[][] fingergraph;
+        /// <summary>
+        /// Each user's own access graph by user name. learn and learn_trans_simu point fingergraph
+        /// at it before they change it, so the graph built in the constructor stays empty.
+        /// </summary>
+        private Dictionary<string, string[][]> fingergraphs = new Dictionary<string, string[][]>();
+        private string[][] blank_graph;
         private Random random = new Random();
         public static string sql;
         /// <summary>
@@ -36,6 +42,11 @@ namespace ITDB
         /// time it shows up as executing.
         /// </summary>
         public static string prev_query = "select command_type,sql_text,username from v$session,v$sql where sql_address = address and users_executing>0";
+        /// <summary>
+        /// The query texts read in the last poll, so that queries that keep running side by side
+        /// are each fingerprinted only once.
+        /// </summary>
+        public static List<string> last_poll = new List<string>();
         /// <summary>
         /// Fixes the number of user rows on screen and the 20x20 size of the access graph written
         /// to each log file.
@@ -56,6 +67,11 @@ namespace ITDB
         /// slot once the graph is full.
         /// </summary>
         public static int indx = 1;
+        /// <summary>
+        /// Set while timer2_Tick runs, so that a tick during one of its message boxes does not
+        /// start a second poll.
+        /// </summary>
+        private bool polling;
 
         /// <summary>
         /// Sized in button1_Click to the number of users. detect writes into it by user index, so
@@ -155,6 +171,7 @@ namespace ITDB
             // The corner cell is never a fingerprint, so a "0" here cannot match a real "a,b,c,d"
             // fingerprint.
             fingergraph[0][0] = "0";
+            blank_graph = fingergraph;
 
             for (int i = 0; i < 20; i++)
             {
@@ -325,12 +342,11 @@ namespace ITDB
                                     MessageBox.Show("Fingerprint has been classified as intrusion" + fingerprint_dts[current], "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     string attack_location = ConnectForm.user_name[u] + "_classifydata.txt";
                                     string status_atk;
-                                    // This is a string comparison, not a numeric one. With
-                                    // risk_low "2", a count of 3 rates above low, but "10" would
-                                    // sort below "2".
-                                    if (String.Compare(rels_save[current].ToString(), Settings.risk_low) > 0)
+                                    // The relation count is compared with the risk scale as a
+                                    // number.
+                                    if (rels_save[current] > int.Parse(Settings.risk_low))
                                     {
-                                        if (String.Compare(rels_save[current].ToString(), Settings.risk_medium) > 0)
+                                        if (rels_save[current] > int.Parse(Settings.risk_medium))
                                             status_atk = "High";
                                         else
                                             status_atk = "Medium";
@@ -397,6 +413,7 @@ namespace ITDB
             {
                 for (int k = 0; k < ConnectForm.no_of_users; k++)
                 {
+                    use_graph(ConnectForm.user_name[k]);
                     for (int i = 1; i < max; i++)
                     {
 
@@ -495,7 +512,10 @@ namespace ITDB
         {
             // Polls the executing statements once. For each new query text it builds the
             // fingerprint "command_type,relations,attributes,conditions" and passes it to the
-            // handler for the current mode.
+            // handler for the current mode. A tick that comes while this poll waits on one of its
+            // message boxes is skipped.
+            if (polling)
+                return;
             string ct;
             // Used when no data source was entered on the connect form.
             if (ConnectForm.connstr.Equals(""))
@@ -506,149 +526,163 @@ namespace ITDB
 
             //Database Connection
             OracleConnection con = new OracleConnection();
-            con.ConnectionString = ora;
-            con.Open();
-
-            sql = "select command_type,sql_text,username from v$session,v$sql where sql_address = address and users_executing>0";
-            OracleCommand cmd = new OracleCommand(sql, con);
-            cmd.CommandType = CommandType.Text;
-            OracleDataReader dr = cmd.ExecuteReader();
-            while (dr.Read())
+            polling = true;
+            try
             {
-                // Each row's words are split into a buffer of their own.
-                String[] words = new String[100];
-                int j = 0;
-                noa = 1;
-                noc = 0;
-                nor = 1;
-                table_names = "";
-                table_count = 0;
-                string sec_level = "";
-                querytext = dr.GetString(1);
-                user_current = dr.GetString(2);
-                // If several entries match, the last one wins. With no match the level stays empty
-                // and user_index keeps its value from an earlier row.
-                for(int u=0;u<ConnectForm.no_of_users;u++)
-                {
-                    if(String.Compare(user_current,ConnectForm.user_name[u]) == 0)
-                    {
-                        sec_level = ConnectForm.sec_level[u];
-                        user_index = u;
-                    }
-                }
+                con.ConnectionString = ora;
+                con.Open();
 
-                // The text is compared without regard to case. A query that keeps running across
-                // polls is fingerprinted only once, and only while it differs from the last one
-                // seen. The monitor's own polling statement is never fingerprinted.
-                if(String.Compare(querytext,prev_query,true) != 0 && String.Compare(querytext,sql,true) != 0)
+                sql = "select command_type,sql_text,username from v$session,v$sql where sql_address = address and users_executing>0";
+                OracleCommand cmd = new OracleCommand(sql, con);
+                cmd.CommandType = CommandType.Text;
+                OracleDataReader dr = cmd.ExecuteReader();
+                List<string> this_poll = new List<string>();
+                while (dr.Read())
                 {
-                    MessageBox.Show(" The executing query is " + querytext, "Are you Happy", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    ct = dr.GetOracleValue(0).ToString();
-                    prev_query = querytext;
-                    // Splitting on single spaces means a comma is counted only when it stands
-                    // alone as a token. In "select a , b from t" it counts, but in "a, b" it does
-                    // not.
-                    char[] splitchars = { ' ' };//Each Individual word is separated and stored in an array
-                    foreach (String word in querytext.Split(splitchars))
+                    // Each row's words are split into a buffer of their own.
+                    String[] words = new String[100];
+                    int j = 0;
+                    noa = 1;
+                    noc = 0;
+                    nor = 1;
+                    table_names = "";
+                    table_count = 0;
+                    string sec_level = "";
+                    querytext = dr.GetString(1);
+                    this_poll.Add(querytext);
+                    user_current = dr.GetString(2);
+                    // If several entries match, the last one wins. With no match the level stays empty
+                    // and user_index keeps its value from an earlier row.
+                    for(int u=0;u<ConnectForm.no_of_users;u++)
                     {
-                        if (j >= words.Length)
+                        if(String.Compare(user_current,ConnectForm.user_name[u]) == 0)
                         {
-                            break;
-                        }
-                        if (word.Equals(" ".ToString()) == false)
-                        {
-                            words[j] = word;
-                            ++j;
+                            sec_level = ConnectForm.sec_level[u];
+                            user_index = u;
                         }
                     }
-                    // Worked example: "select a , b from t1 , t2 where x=1 and y=2" gives 2
-                    // attributes, 2 relations and 2 conditions. With command type 3 the
-                    // fingerprint is "3,2,2,2".
-                    for (int t = 0; t < 100; t++)
-                    {
-                        if (String.Compare(words[t], "Select", true) == 0)
-                        {
 
-                            // Tokens past the filled part of the buffer are null. String.Compare
-                            // puts null before any string, so those tokens never match.
-                            for (int k = t + 1; k < 100; k++)
+                    // The text is compared without regard to case. A query that keeps running across
+                    // polls, alone or beside others, is fingerprinted only once, and only while it
+                    // differs from the last one seen. The monitor's own polling statement is never
+                    // fingerprinted.
+                    if(String.Compare(querytext,prev_query,true) != 0 && String.Compare(querytext,sql,true) != 0
+                        && !last_poll.Contains(querytext, StringComparer.OrdinalIgnoreCase))
+                    {
+                        MessageBox.Show(" The executing query is " + querytext, "Are you Happy", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ct = dr.GetOracleValue(0).ToString();
+                        prev_query = querytext;
+                        // Splitting on single spaces means a comma is counted only when it stands
+                        // alone as a token. In "select a , b from t" it counts, but in "a, b" it does
+                        // not.
+                        char[] splitchars = { ' ' };//Each Individual word is separated and stored in an array
+                        foreach (String word in querytext.Split(splitchars))
+                        {
+                            if (j >= words.Length)
                             {
+                                break;
+                            }
+                            if (word.Equals(" ".ToString()) == false)
+                            {
+                                words[j] = word;
+                                ++j;
+                            }
+                        }
+                        // Worked example: "select a , b from t1 , t2 where x=1 and y=2" gives 2
+                        // attributes, 2 relations and 2 conditions. With command type 3 the
+                        // fingerprint is "3,2,2,2".
+                        for (int t = 0; t < 100; t++)
+                        {
+                            if (String.Compare(words[t], "Select", true) == 0)
+                            {
+
+                                // Tokens past the filled part of the buffer are null. String.Compare
+                                // puts null before any string, so those tokens never match.
+                                for (int k = t + 1; k < 100; k++)
+                                {
                                 
-                                if (String.Compare(words[k], "From", true) == 0)
-                                {
-                                    break;
-                                }
-                                else if (String.Compare(words[k], ",", true) == 0)
-                                {
-                                    noa++;
+                                    if (String.Compare(words[k], "From", true) == 0)
+                                    {
+                                        break;
+                                    }
+                                    else if (String.Compare(words[k], ",", true) == 0)
+                                    {
+                                        noa++;
+                                    }
                                 }
                             }
-                        }
-                        if (String.Compare(words[t], "From", true) == 0)
-                        {
-                            for (int k = t + 1; k < 100; k++)
+                            if (String.Compare(words[t], "From", true) == 0)
                             {
-                                if (String.Compare(words[k], "Where", true) == 0 || words[k] == null)
+                                for (int k = t + 1; k < 100; k++)
                                 {
-                                    break;
+                                    if (String.Compare(words[k], "Where", true) == 0 || words[k] == null)
+                                    {
+                                        break;
+                                    }
+                                    else if (String.Compare(words[k], ",", true) == 0)
+                                    {
+                                        nor++;
+                                    }
+                                    else if (String.Compare(words[k], " ", true) != 0)
+                                    {
+                                        // Each token between FROM and WHERE (or the end of the query)
+                                        // that is not a standalone comma counts as a table name.
+                                        table_names += words[k];
+                                        table_names += ",";
+                                        table_count++;
+                                    }
                                 }
-                                else if (String.Compare(words[k], ",", true) == 0)
-                                {
-                                    nor++;
-                                }
-                                else if (String.Compare(words[k], " ", true) != 0)
-                                {
-                                    // Each token between FROM and WHERE (or the end of the query)
-                                    // that is not a standalone comma counts as a table name.
-                                    table_names += words[k];
-                                    table_names += ",";
-                                    table_count++;
-                                }
+                                table_names = table_names.TrimEnd(',');
                             }
-                            table_names = table_names.TrimEnd(',');
-                        }
-                        // WHERE itself counts as the first condition, and each AND or OR adds one
-                        // more.
-                        if (String.Compare(words[t], "Where", true) == 0)
-                        {
-                            noc++;
-                            for (int k = t; k < 100; k++)
+                            // WHERE itself counts as the first condition, and each AND or OR adds one
+                            // more.
+                            if (String.Compare(words[t], "Where", true) == 0)
                             {
-                                // The condition scan stops at a standalone "0" token or at the end
-                                // of the buffer.
-                                if (String.Compare(words[k], "0", true) == 0)
+                                noc++;
+                                for (int k = t; k < 100; k++)
                                 {
-                                    break;
+                                    // The condition scan stops at a standalone "0" token or at the end
+                                    // of the buffer.
+                                    if (String.Compare(words[k], "0", true) == 0)
+                                    {
+                                        break;
+                                    }
+                                    else if (String.Compare(words[k], "and", true) == 0 || String.Compare(words[k], "or", true) == 0)
+                                    {
+                                        noc++;
+                                    }
                                 }
-                                else if (String.Compare(words[k], "and", true) == 0 || String.Compare(words[k], "or", true) == 0)
-                                {
-                                    noc++;
-                                }
+                                // Nothing after the first WHERE is scanned, so later SELECT or FROM
+                                // keywords do not add to the counts.
+                                break;
                             }
-                            // Nothing after the first WHERE is scanned, so later SELECT or FROM
-                            // keywords do not add to the counts.
-                            break;
                         }
-                    }
 
-                    string temp = ct + "," + nor + "," + noa + "," + noc;
-                    if (indx < max - 1)
-                        indx++;
+                        string temp = ct + "," + nor + "," + noa + "," + noc;
+                        if (indx < max - 1)
+                            indx++;
 
-                    if (selected_mode == "Learning")
-                    {
-                        // The slot index and the user's level go to learn. The table names and
-                        // count are used only by detect.
-                        learn(temp, user_current, sec_level, indx);
-                    }
+                        if (selected_mode == "Learning")
+                        {
+                            // The slot index and the user's level go to learn. The table names and
+                            // count are used only by detect.
+                            learn(temp, user_current, sec_level, indx);
+                        }
 
-                    if (selected_mode == "Detection")
-                    {
-                        detect(temp, user_current, sec_level, table_names, user_index, table_count);
+                        if (selected_mode == "Detection")
+                        {
+                            detect(temp, user_current, sec_level, table_names, user_index, table_count);
+                        }
                     }
                 }
+                last_poll = this_poll;
             }
-            con.Close();
+            finally
+            {
+                // The session ends and polling goes on even when handling a query fails.
+                con.Close();
+                polling = false;
+            }
         }
 
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -665,8 +699,8 @@ namespace ITDB
         {
             if(selected_mode == "Learning")
             {
-                // The graph is shared by all users. Each user's log file gets the whole graph,
-                // including cells learned for other users.
+                // Each user has a graph of their own, and only it is written to their log file.
+                use_graph(user);
                 fingerprint_l[ind] = temp;
 
                 if (MessageBox.Show("Is this fingerprint allowed?" + fingerprint_l[ind], "Learning", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -684,9 +718,9 @@ namespace ITDB
                     // affected.
                     ind--;
                 }
-                // The whole graph is rewritten to the current user's log file on every call,
-                // whether or not the fingerprint was approved.
-                StreamWriter sw = File.CreateText(user_current + "_log.txt");
+                // The user's whole graph is rewritten to their log file on every call, whether or
+                // not the fingerprint was approved.
+                StreamWriter sw = File.CreateText(user + "_log.txt");
                 for (int i = 0; i < max; i++)
                 {
                     for (int j = 0; j < max; j++)
@@ -700,6 +734,16 @@ namespace ITDB
                 }
                 sw.Close();
             }
+        }
+
+        /// <summary>
+        /// Points fingergraph at the user's own graph, made on first use as a copy of the empty one.
+        /// </summary>
+        private void use_graph(string user)
+        {
+            if (!fingergraphs.ContainsKey(user))
+                fingergraphs[user] = blank_graph.Select(row => (string[])row.Clone()).ToArray();
+            fingergraph = fingergraphs[user];
         }
 
         /// <summary>
@@ -801,11 +845,10 @@ namespace ITDB
                                     string attack_locations = user_current + "_classifydata.txt";
                                     string status;
                                     // Risk is rated on the number of table names collected by the
-                                    // tick. As in the simulator it is a string comparison, so "10"
-                                    // sorts below "2".
-                                    if (String.Compare(tcount.ToString(), Settings.risk_low) > 0)
+                                    // tick, compared with the risk scale as a number.
+                                    if (tcount > int.Parse(Settings.risk_low))
                                     {
-                                        if (String.Compare(tcount.ToString(), Settings.risk_medium) > 0)
+                                        if (tcount > int.Parse(Settings.risk_medium))
                                             status = "High";
                                         else
                                             status = "Medium";

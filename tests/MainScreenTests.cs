@@ -118,6 +118,10 @@ namespace ITDB.Tests
                     form.savebutton.PerformClick();
                     Assert.Equal(1, op.Count("Settings"));
                     Assert.Equal(2000, Settings.interval);
+                    form.risklowtextBox.Text = "two";
+                    form.savebutton.PerformClick();
+                    Assert.Equal(2, op.Count("Settings"));
+                    Assert.Equal("2", Settings.risk_low);
                     form.Close();
 
                     Call(main, "turnOffToolStripMenuItem_Click");
@@ -133,6 +137,7 @@ namespace ITDB.Tests
             }
             finally
             {
+                Settings.risk_low = "2";
                 Settings.risk_medium = "4";
                 Settings.interval = 5000;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -83,21 +84,39 @@ namespace ITDB.Tests
             MainScreen.selected_mode = "Learning";
             using (Operator op = new Operator())
             {
-                // Two new queries in one poll, then one in a later poll.
-                string first = Slow("ename , sal", "emp , dept", "where emp.deptno = dept.deptno and pg_sleep(1) is null"), second = Slow("dname", "dept");
+                // Two new queries in one poll, shown once although the next poll finds both
+                // still running, then one in a later poll.
+                string first = Slow("ename , sal", "emp , dept", "where emp.deptno = dept.deptno and pg_sleep(2) is null"), second = Slow("dname", "dept", "where pg_sleep(2) is null");
                 Task a = Running("scott", "tiger", first), b = Running("hr", "hr", second);
                 Call(main, "turnOffToolStripMenuItem_Click");
                 main.timer2.Enabled = false;
-                Task.WaitAll(a, b);
-                Task c = Running("scott", "tiger", Slow("ename , job , sal", "emp"));
                 Call(main, "timer2_Tick");
-                c.Wait();
+                Task.WaitAll(a, b);
+                Assert.Equal(2, op.Count("Are you Happy"));
                 Assert.DoesNotContain(op.Seen, s => s.Contains("v$session"));
             }
-            string scott = Log("scott");
+            // The timer polls on while the operator takes longer than a poll to answer the first
+            // poll: the query is still shown once.
+            Stopwatch shown = null;
+            using (Operator op = new Operator((caption, text) =>
+                caption != "Are you Happy" || (shown = shown ?? Stopwatch.StartNew()).ElapsedMilliseconds > 300 ? DialogResult.Yes : DialogResult.None))
+            {
+                Task c = Running("scott", "tiger", Slow("ename , job , sal", "emp"));
+                Settings.interval = 50;
+                Call(main, "turnOffToolStripMenuItem_Click");
+                Settings.interval = 5000;
+                while (!c.IsCompleted)
+                    Application.DoEvents();
+                main.timer2.Enabled = false;
+                Assert.Equal(1, op.Count("Are you Happy"));
+            }
+            string scott = Log("scott"), hr = Log("hr");
             Assert.Contains(" 3,2,2,2 ", scott);
             Assert.Contains(" 3,1,3,1 ", scott);
-            Assert.Contains(" 3,1,1,1 ", Log("hr"));
+            Assert.Contains(" 3,1,1,1 ", hr);
+            // Each user's log holds only that user's queries.
+            Assert.DoesNotContain(" 3,1,1,1 ", scott);
+            Assert.DoesNotContain(" 3,2,2,2 ", hr);
             Assert.False(File.Exists("system_log.txt"));
         }
 
@@ -164,15 +183,16 @@ namespace ITDB.Tests
                 main.detect("2,2,1,1", "hr", "Medium", "emp,dept", hr, 2);
                 main.detect("2,3,1,1", "hr", "Medium", "emp,dept,a", hr, 3);
                 main.detect("2,5,1,1", "hr", "Medium", "emp,dept,a,b,c", hr, 5);
+                main.detect("2,10,1,1", "hr", "Medium", "a,b,c,d,e,f,g,h,i,j", hr, 10);
                 main.detect("2,2,1,1", "hr", "Medium", "emp,dept", hr, 2);
-                Assert.Equal(5, op.Count("Add Fingerprint?"));
+                Assert.Equal(6, op.Count("Add Fingerprint?"));
                 Assert.Equal("|Fingerprint execution Blocked", op.Seen.Last());
                 Assert.Equal(0, MainScreen.is_blocked[hr]);
 
                 main.detect("6,1,1,1", "scott", "Paranoid", "emp", scott, 1);
                 Assert.Equal(1, op.Count("Intrusion"));
             }
-            Assert.Equal(new[] { "2,2,1,1 Low", "2,3,1,1 Medium", "2,5,1,1 High" }, File.ReadAllLines("hr_classifydata.txt"));
+            Assert.Equal(new[] { "2,2,1,1 Low", "2,3,1,1 Medium", "2,5,1,1 High", "2,10,1,1 High" }, File.ReadAllLines("hr_classifydata.txt"));
             Assert.False(File.Exists("hrITDB_blocked.txt"));
             Assert.Equal("6,1,1,1 Low", Log("scott", "_classifydata.txt").Trim());
             Assert.Equal("6,1,1,1", Log("scott", "ITDB_blocked.txt").Trim());

@@ -16,7 +16,7 @@ namespace ITDB.Tests
 {
     /// <summary>
     /// Plays the operator: a timer on the test's thread answers each message box, by caption and
-    /// text, while it is modal, and keeps "caption|text" of every one.
+    /// text, while it is modal, and keeps "caption|text" of every one answered.
     /// </summary>
     sealed class Operator : IDisposable
     {
@@ -30,11 +30,16 @@ namespace ITDB.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!f.GetType().Name.Contains("MessageBox") || !answered.Add(f))
+                    if (!f.GetType().Name.Contains("MessageBox") || answered.Contains(f))
                         continue;
                     string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    DialogResult result = answer == null ? DialogResult.Yes : answer(f.Text, text);
+                    // None leaves the box open, to be asked again on a later tick.
+                    if (result == DialogResult.None)
+                        continue;
+                    answered.Add(f);
                     Seen.Add(f.Text + "|" + text);
-                    f.DialogResult = answer == null ? DialogResult.Yes : answer(f.Text, text);
+                    f.DialogResult = result;
                 }
             };
             timer.Start();

@@ -60,7 +60,7 @@ namespace Oracle.DataAccess.Client
             if (npgsql == null)
                 return;
             reader?.Dispose();
-            transaction.Commit();
+            transaction?.Commit();
             npgsql.Close();
             npgsql = null;
             lock (open) open.Remove(this);
