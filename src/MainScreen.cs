@@ -298,8 +298,6 @@ namespace ITDB
                     // file is missing.
                     StreamReader sr = File.OpenText(source);
 
-                    //Arrays  
-                    string[] lines = new string[400];
                     string current_access;
                     while ((current_access = sr.ReadLine()) != null)
                     {
@@ -313,12 +311,11 @@ namespace ITDB
                             MessageBox.Show("The Fingerprint of the current query is " + fingerprint_dts[current]);
                             foreach (String word in current_access.Split(splitchars))
                             {
-                                lines[i] = word;
                                 // Only the first 20 tokens of a log line are compared, which
                                 // matches the 20 cells per row that learning writes.
                                 if (i >= 20)
                                     break;
-                                if (fingerprint_dts[current] == lines[i])
+                                if (fingerprint_dts[current] == word)
                                 {
                                     MessageBox.Show("Fingerprint found in user access graph " + fingerprint_dts[current], "Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     flag = 1;
@@ -365,8 +362,7 @@ namespace ITDB
                                             char[] spliter = { ' ' };
                                             foreach (string s in line.Split(spliter))
                                             {
-                                                string s1 = s;
-                                                if (String.Equals(s1, fingerprint_dts[current]))
+                                                if (String.Equals(s, fingerprint_dts[current]))
                                                 {
                                                     f3 = 0;
                                                     break;
@@ -582,7 +578,7 @@ namespace ITDB
                             {
                                 break;
                             }
-                            if (word.Equals(" ".ToString()) == false)
+                            if (word.Equals(" ") == false)
                             {
                                 words[j] = word;
                                 ++j;
@@ -759,9 +755,6 @@ namespace ITDB
             // Decision order: a match in the log file allows the query. A match in the
             // classification file blocks it. Otherwise the operator decides, and a rejection rates
             // the fingerprint and records it.
-            string newfingerprint = "";
-            int uindex = user_index;
-            int tcount = table_count;
             if (selected_mode == "Detection")
             {
                 MessageBox.Show("The Fingerprint of the currently executing database query is :" + temp, "Fingerprint", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -770,21 +763,18 @@ namespace ITDB
                 // never learned.
                 StreamReader sr = File.OpenText(source);
 
-                //Arrays  
                 string line;
-                string[] lines = new string[400];
                 while ((line = sr.ReadLine()) != null)
                 {
                     int i = 0, flag=1;
                     char[] splitchars = { ' ' };
                     foreach (String word in line.Split(splitchars))
                     {
-                        lines[i] = word;
                         // Tokens after the 20th in a line are read but not compared.
                         if (i < 20)
                         {
 
-                            if (temp == lines[i])
+                            if (temp == word)
                             {
                                 flag = 1;
                                 MessageBox.Show("Fingerprint found in user access graph " + temp, "Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -799,7 +789,6 @@ namespace ITDB
                     // only after the last line, when no line held the fingerprint.
                     if (flag == 0 && sr.EndOfStream)
                     {
-                        newfingerprint = temp;
                         int x = 0;
                         if (File.Exists(user_current+"_classifydata.txt"))
                         {
@@ -810,7 +799,7 @@ namespace ITDB
                                 char[] splitchars1 = { ' ' };
                                 foreach (String word in line1.Split(splitchars1))
                                 {
-                                    if (word.Equals(newfingerprint))
+                                    if (word.Equals(temp))
                                     {
                                         x++;
                                     }
@@ -846,9 +835,9 @@ namespace ITDB
                                     string status;
                                     // Risk is rated on the number of table names collected by the
                                     // tick, compared with the risk scale as a number.
-                                    if (tcount > int.Parse(Settings.risk_low))
+                                    if (table_count > int.Parse(Settings.risk_low))
                                     {
-                                        if (tcount > int.Parse(Settings.risk_medium))
+                                        if (table_count > int.Parse(Settings.risk_medium))
                                             status = "High";
                                         else
                                             status = "Medium";
@@ -865,8 +854,7 @@ namespace ITDB
                                             char[] spliter = { ' ' };
                                             foreach (string s in line1.Split(spliter))
                                             {
-                                                string s1 = s;
-                                                if (String.Equals(s1, newfingerprint))
+                                                if (String.Equals(s, temp))
                                                 {
                                                     f3 = 0;
                                                     break;
@@ -877,7 +865,7 @@ namespace ITDB
                                         if (f3 == 1)
                                         {
                                             StreamWriter sw1 = File.AppendText(attack_locations);
-                                            sw1.Write(newfingerprint + " " + (status));
+                                            sw1.Write(temp + " " + status);
                                             sw1.WriteLine();
                                             sw1.Close();
                                         }
@@ -885,7 +873,7 @@ namespace ITDB
                                     else
                                     {
                                         StreamWriter sw1 = File.CreateText(attack_locations);
-                                        sw1.WriteLine(newfingerprint + " " + (status));
+                                        sw1.WriteLine(temp + " " + status);
                                         sw1.Close();
                                     }
 
@@ -894,7 +882,7 @@ namespace ITDB
                                     // classification file is written.
                                     if (String.Compare(sec, "Paranoid", true) == 0)
                                     {
-                                        is_blocked[uindex] = 1;
+                                        is_blocked[user_index] = 1;
                                         // This name differs from the "_blocked.txt" file the
                                         // simulator creates, so the two never share content.
                                         string blocker_file = user_current + "ITDB_blocked.txt";
@@ -902,7 +890,7 @@ namespace ITDB
                                         if (!File.Exists(blocker_file))
                                         {
                                             fwriter2 = File.CreateText(blocker_file);
-                                            fwriter2.Write(newfingerprint);
+                                            fwriter2.Write(temp);
                                             fwriter2.WriteLine();
                                             fwriter2.Close();
                                             MessageBox.Show("Fingerprint has been classified as intrusion", "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -916,10 +904,10 @@ namespace ITDB
                                             {
                                                 // Matching here ignores case, unlike the exact
                                                 // matches used for the log and classification files.
-                                                if(String.Compare(newfingerprint,line2,true) == 0)
+                                                if(String.Compare(temp,line2,true) == 0)
                                                 {
                                                     work = 1;
-                                                    MessageBox.Show("Fingerprint " + newfingerprint + " found in the Blocked list for the user " + user_current);
+                                                    MessageBox.Show("Fingerprint " + temp + " found in the Blocked list for the user " + user_current);
                                                     break;
                                                 }
                                             }
@@ -927,7 +915,7 @@ namespace ITDB
                                             if(work == 0)
                                             {
                                                 fwriter2 = File.AppendText(user_current+"ITDB_blocked.txt");
-                                                fwriter2.Write(newfingerprint);
+                                                fwriter2.Write(temp);
                                                 fwriter2.WriteLine();
                                                 fwriter2.Close();
                                                 MessageBox.Show("Fingerprint has been classified as intrusion", "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -960,9 +948,8 @@ namespace ITDB
             }
         }
 
-        public void lock_tables(string tbl_names)
+        public void lock_tables(string tables)
         {
-            string tables = tbl_names;
             if (ConnectForm.connstr.Equals(""))
             {
                 ConnectForm.connstr = "Data Source=(DESCRIPTION=(ADDRESS_LIST=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1)(PORT=1521)))(CONNECT_DATA=(SERVER=DEDICATED)(SERVICE_NAME=XE)));";
