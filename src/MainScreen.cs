@@ -153,17 +153,17 @@ namespace ITDB
 
             // Row 0 and column 0 of the graph hold fingerprint labels. The other cells hold "1"
             // for a learned node or edge, or " " when empty.
-            fingergraph = new string[20][];
-            fingerprint_l = new string[20];
-            fingerprint_d = new string[20];
-            fingerprint_lts = new string[20];
-            fingerprint_dts = new string[20];
-            for (int i = 0; i < 20; i++)
+            fingergraph = new string[max][];
+            fingerprint_l = new string[max];
+            fingerprint_d = new string[max];
+            fingerprint_lts = new string[max];
+            fingerprint_dts = new string[max];
+            for (int i = 0; i < max; i++)
             {
-                fingergraph[i] = new string[20];
+                fingergraph[i] = new string[max];
                 // Starts at 1, so column 0 of rows 1 to 19 stays null. Writing null plus " " puts
                 // an empty cell in the log file.
-                for (int j = 1; j < 20; j++)
+                for (int j = 1; j < max; j++)
                 {
                     fingergraph[i][j] = " ";
                 }
@@ -173,7 +173,7 @@ namespace ITDB
             fingergraph[0][0] = "0";
             blank_graph = fingergraph;
 
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < max; i++)
             {
                 fingerprint_l[i] = "0";
                 fingerprint_d[i] = "0";
@@ -271,7 +271,7 @@ namespace ITDB
         /// </summary>
         public void detect_trans_simu()
         {
-            int[] rels_save = new int[20];
+            int[] rels_save = new int[max];
             if (selected_mode == "Detection")
             {
                 for (int u = 0; u < ConnectForm.no_of_users; u++)
@@ -305,7 +305,7 @@ namespace ITDB
                         char[] splitchars = { ' ' };
                         // Slots 1 to 19 are checked. Slot 0 is never filled by the loop above.
                         // Each one is compared from the line's first token on.
-                        for (int current = 1; current < 20; current++)
+                        for (int current = 1; current < max; current++)
                         {
                             i = 0;
                             MessageBox.Show("The Fingerprint of the current query is " + fingerprint_dts[current]);
@@ -313,7 +313,7 @@ namespace ITDB
                             {
                                 // Only the first 20 tokens of a log line are compared, which
                                 // matches the 20 cells per row that learning writes.
-                                if (i >= 20)
+                                if (i >= max)
                                     break;
                                 if (fingerprint_dts[current] == word)
                                 {
@@ -587,14 +587,14 @@ namespace ITDB
                         // Worked example: "select a , b from t1 , t2 where x=1 and y=2" gives 2
                         // attributes, 2 relations and 2 conditions. With command type 3 the
                         // fingerprint is "3,2,2,2".
-                        for (int t = 0; t < 100; t++)
+                        for (int t = 0; t < words.Length; t++)
                         {
                             if (String.Compare(words[t], "Select", true) == 0)
                             {
 
                                 // Tokens past the filled part of the buffer are null. String.Compare
                                 // puts null before any string, so those tokens never match.
-                                for (int k = t + 1; k < 100; k++)
+                                for (int k = t + 1; k < words.Length; k++)
                                 {
                                 
                                     if (String.Compare(words[k], "From", true) == 0)
@@ -609,7 +609,7 @@ namespace ITDB
                             }
                             if (String.Compare(words[t], "From", true) == 0)
                             {
-                                for (int k = t + 1; k < 100; k++)
+                                for (int k = t + 1; k < words.Length; k++)
                                 {
                                     if (String.Compare(words[k], "Where", true) == 0 || words[k] == null)
                                     {
@@ -635,7 +635,7 @@ namespace ITDB
                             if (String.Compare(words[t], "Where", true) == 0)
                             {
                                 noc++;
-                                for (int k = t; k < 100; k++)
+                                for (int k = t; k < words.Length; k++)
                                 {
                                     // The condition scan stops at a standalone "0" token or at the end
                                     // of the buffer.
@@ -771,7 +771,7 @@ namespace ITDB
                     foreach (String word in line.Split(splitchars))
                     {
                         // Tokens after the 20th in a line are read but not compared.
-                        if (i < 20)
+                        if (i < max)
                         {
 
                             if (temp == word)
