@@ -79,7 +79,7 @@ namespace ITDB
         /// </summary>
         public static int[] is_blocked;
 
-        private StreamWriter fwriter2;
+        private StreamWriter blocked_writer;
 
         private System.ComponentModel.IContainer components;
         public System.Windows.Forms.MenuStrip topmenuStrip;
@@ -354,23 +354,23 @@ namespace ITDB
                                     // with the rating from its first rejection.
                                     if (File.Exists(attack_location))
                                     {
-                                        StreamReader f2 = File.OpenText(attack_location);
-                                        int f3 = 1;
+                                        StreamReader classify_reader = File.OpenText(attack_location);
+                                        int is_new = 1;
                                         string line;
-                                        while ((line = f2.ReadLine()) != null)
+                                        while ((line = classify_reader.ReadLine()) != null)
                                         {
                                             char[] spliter = { ' ' };
                                             foreach (string s in line.Split(spliter))
                                             {
                                                 if (String.Equals(s, fingerprint_dts[current]))
                                                 {
-                                                    f3 = 0;
+                                                    is_new = 0;
                                                     break;
                                                 }
                                             }
                                         }
-                                        f2.Close();
-                                        if (f3 == 1)
+                                        classify_reader.Close();
+                                        if (is_new == 1)
                                         {
                                             StreamWriter sw1 = File.AppendText(attack_location);
                                             sw1.WriteLine(fingerprint_dts[current] + " " + status_atk);
@@ -512,7 +512,7 @@ namespace ITDB
             // message boxes is skipped.
             if (polling)
                 return;
-            string ct;
+            string command_type;
             // Used when no data source was entered on the connect form.
             if (ConnectForm.connstr.Equals(""))
             {
@@ -566,7 +566,7 @@ namespace ITDB
                         && !last_poll.Contains(querytext, StringComparer.OrdinalIgnoreCase))
                     {
                         MessageBox.Show(" The executing query is " + querytext, "Are you Happy", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        ct = dr.GetOracleValue(0).ToString();
+                        command_type = dr.GetOracleValue(0).ToString();
                         prev_query = querytext;
                         // Splitting on single spaces means a comma is counted only when it stands
                         // alone as a token. In "select a , b from t" it counts, but in "a, b" it does
@@ -654,7 +654,7 @@ namespace ITDB
                             }
                         }
 
-                        string temp = ct + "," + nor + "," + noa + "," + noc;
+                        string fingerprint = command_type + "," + nor + "," + noa + "," + noc;
                         if (indx < max - 1)
                             indx++;
 
@@ -662,12 +662,12 @@ namespace ITDB
                         {
                             // The slot index and the user's level go to learn. The table names and
                             // count are used only by detect.
-                            learn(temp, user_current, sec_level, indx);
+                            learn(fingerprint, user_current, sec_level, indx);
                         }
 
                         if (selected_mode == "Detection")
                         {
-                            detect(temp, user_current, sec_level, table_names, user_index, table_count);
+                            detect(fingerprint, user_current, sec_level, table_names, user_index, table_count);
                         }
                     }
                 }
@@ -691,13 +691,13 @@ namespace ITDB
         /// Learn function asks whether the fingerprint of the current query is allowed, records it in the
         /// access graph if so, and writes the access graph to the log file of the current user.
         /// </summary>
-        public void learn(string temp,string user,string sec,int ind)
+        public void learn(string fingerprint,string user,string sec,int ind)
         {
             if(selected_mode == "Learning")
             {
                 // Each user has a graph of their own, and only it is written to their log file.
                 use_graph(user);
-                fingerprint_l[ind] = temp;
+                fingerprint_l[ind] = fingerprint;
 
                 if (MessageBox.Show("Is this fingerprint allowed?" + fingerprint_l[ind], "Learning", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -750,14 +750,14 @@ namespace ITDB
         /// If the answer is no, the fingerprint is written to the user's classification file together with its risk, and for users with the 'Paranoid' level also to the user's blocked list.  
         /// The risk depends upon the associated Risk Scale, i.e., the lower band is 'Settings.risk_low' and the higher band is 'Settings.risk_medium'.
         /// </summary>
-        public void detect(string temp,string user_current,string sec,string tablenames,int user_index,int table_count)
+        public void detect(string fingerprint,string user_current,string sec,string tablenames,int user_index,int table_count)
         {
             // Decision order: a match in the log file allows the query. A match in the
             // classification file blocks it. Otherwise the operator decides, and a rejection rates
             // the fingerprint and records it.
             if (selected_mode == "Detection")
             {
-                MessageBox.Show("The Fingerprint of the currently executing database query is :" + temp, "Fingerprint", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("The Fingerprint of the currently executing database query is :" + fingerprint, "Fingerprint", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 string source = user_current + "_log.txt";
                 // Requires the user's log file from learning. The open throws if that user was
                 // never learned.
@@ -774,10 +774,10 @@ namespace ITDB
                         if (i < max)
                         {
 
-                            if (temp == word)
+                            if (fingerprint == word)
                             {
                                 flag = 1;
-                                MessageBox.Show("Fingerprint found in user access graph " + temp, "Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show("Fingerprint found in user access graph " + fingerprint, "Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 sr.Close();
                                 return;
                             }
@@ -789,7 +789,7 @@ namespace ITDB
                     // only after the last line, when no line held the fingerprint.
                     if (flag == 0 && sr.EndOfStream)
                     {
-                        int x = 0;
+                        int times_classified = 0;
                         if (File.Exists(user_current+"_classifydata.txt"))
                         {
                             StreamReader sr1 = File.OpenText(user_current + "_classifydata.txt");
@@ -799,9 +799,9 @@ namespace ITDB
                                 char[] splitchars1 = { ' ' };
                                 foreach (String word in line1.Split(splitchars1))
                                 {
-                                    if (word.Equals(temp))
+                                    if (word.Equals(fingerprint))
                                     {
-                                        x++;
+                                        times_classified++;
                                     }
                                 }
                             }
@@ -809,7 +809,7 @@ namespace ITDB
                         }
                         // A fingerprint rejected earlier is blocked without asking the operator
                         // again.
-                        if (x > 0)
+                        if (times_classified > 0)
                         {
                             sr.Close();
                             MessageBox.Show("Fingerprint execution Blocked");
@@ -817,15 +817,15 @@ namespace ITDB
                         }
                         else
                         {
-                            if(x == 0)
+                            if(times_classified == 0)
                             {
                                 if (MessageBox.Show("Would you like to classify fingerprint as legal?", "Add Fingerprint?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     sr.Close();
                                     // The reader is closed first because add_graph appends to the
                                     // same log file.
-                                    add_graph(user_current, temp);
-                                    MessageBox.Show("This is " + temp);
+                                    add_graph(user_current, fingerprint);
+                                    MessageBox.Show("This is " + fingerprint);
                                     MessageBox.Show("Fingerprint added in the user access graph", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
@@ -846,26 +846,26 @@ namespace ITDB
                                         status = "Low";
                                     if (File.Exists(attack_locations))
                                     {
-                                        StreamReader f2 = File.OpenText(attack_locations);
-                                        int f3 = 1;
+                                        StreamReader classify_reader = File.OpenText(attack_locations);
+                                        int is_new = 1;
                                         string line1;
-                                        while ((line1 = f2.ReadLine()) != null)
+                                        while ((line1 = classify_reader.ReadLine()) != null)
                                         {
                                             char[] spliter = { ' ' };
                                             foreach (string s in line1.Split(spliter))
                                             {
-                                                if (String.Equals(s, temp))
+                                                if (String.Equals(s, fingerprint))
                                                 {
-                                                    f3 = 0;
+                                                    is_new = 0;
                                                     break;
                                                 }
                                             }
                                         }
-                                        f2.Close();
-                                        if (f3 == 1)
+                                        classify_reader.Close();
+                                        if (is_new == 1)
                                         {
                                             StreamWriter sw1 = File.AppendText(attack_locations);
-                                            sw1.Write(temp + " " + status);
+                                            sw1.Write(fingerprint + " " + status);
                                             sw1.WriteLine();
                                             sw1.Close();
                                         }
@@ -873,7 +873,7 @@ namespace ITDB
                                     else
                                     {
                                         StreamWriter sw1 = File.CreateText(attack_locations);
-                                        sw1.WriteLine(temp + " " + status);
+                                        sw1.WriteLine(fingerprint + " " + status);
                                         sw1.Close();
                                     }
 
@@ -889,35 +889,35 @@ namespace ITDB
 
                                         if (!File.Exists(blocker_file))
                                         {
-                                            fwriter2 = File.CreateText(blocker_file);
-                                            fwriter2.Write(temp);
-                                            fwriter2.WriteLine();
-                                            fwriter2.Close();
+                                            blocked_writer = File.CreateText(blocker_file);
+                                            blocked_writer.Write(fingerprint);
+                                            blocked_writer.WriteLine();
+                                            blocked_writer.Close();
                                             MessageBox.Show("Fingerprint has been classified as intrusion", "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         }
                                         else
                                         {
                                             StreamReader fr = File.OpenText(user_current + "ITDB_blocked.txt");
                                             string line2 = "";
-                                            int work = 0;
+                                            int listed = 0;
                                             while((line2 = fr.ReadLine())!= null)
                                             {
                                                 // Matching here ignores case, unlike the exact
                                                 // matches used for the log and classification files.
-                                                if(String.Compare(temp,line2,true) == 0)
+                                                if(String.Compare(fingerprint,line2,true) == 0)
                                                 {
-                                                    work = 1;
-                                                    MessageBox.Show("Fingerprint " + temp + " found in the Blocked list for the user " + user_current);
+                                                    listed = 1;
+                                                    MessageBox.Show("Fingerprint " + fingerprint + " found in the Blocked list for the user " + user_current);
                                                     break;
                                                 }
                                             }
                                             fr.Close();
-                                            if(work == 0)
+                                            if(listed == 0)
                                             {
-                                                fwriter2 = File.AppendText(user_current+"ITDB_blocked.txt");
-                                                fwriter2.Write(temp);
-                                                fwriter2.WriteLine();
-                                                fwriter2.Close();
+                                                blocked_writer = File.AppendText(user_current+"ITDB_blocked.txt");
+                                                blocked_writer.Write(fingerprint);
+                                                blocked_writer.WriteLine();
+                                                blocked_writer.Close();
                                                 MessageBox.Show("Fingerprint has been classified as intrusion", "Intrusion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
                                         }
@@ -982,7 +982,7 @@ namespace ITDB
             this.Show();
         }
 
-        public void add_graph(string user_current, string temp)
+        public void add_graph(string user_current, string fingerprint)
         {
             // Nothing is written if the user has no log file. The fingerprint is appended on a
             // line of its own, where detect finds it.
@@ -990,7 +990,7 @@ namespace ITDB
             if (File.Exists(loc))
             {
                 StreamWriter sw = File.AppendText(loc);
-                sw.WriteLine(temp);
+                sw.WriteLine(fingerprint);
                 sw.Close();
             }
         }
